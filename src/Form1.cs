@@ -63,10 +63,10 @@ namespace CPCL_DEMO
                     // The port is closed while the handle is still valid, and the handle is
                     // destroyed last.
                     rs = cpcl_dll.PortClose(cpcl.printer);
-                    rs = cpcl_dll.PrinterDestroy(cpcl.printer);
                 }
                 else
                     MessageBox.Show("Port open failed,please check the port settings");
+                rs = cpcl_dll.PrinterDestroy(cpcl.printer);
 
             }
             else
