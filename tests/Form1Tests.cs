@@ -11,6 +11,8 @@ namespace CPCL_DEMO
         [Fact]
         public void Button1PrintsTheDemoLabel()
         {
+            // starts Mono's timer thread before xunit's exit
+            new System.Threading.Timer(_ => { }).Dispose();
             string drive = AppDomain.CurrentDomain.BaseDirectory;
             string port = Path.GetTempFileName();
             byte[] bmp = File.ReadAllBytes(drive + "Program Files/CPCL_DEMO/1.bmp");
